@@ -598,7 +598,7 @@ public class PlayerControllerTonga : MonoBehaviour
 
     public void PlayEffectOnce(GameObject prefab, Vector3 position)
     {
-        
+        Instantiate(prefab, position, Quaternion.identity);
     }
 
     public void PurchasedCoin(int CoinAmount)
@@ -625,7 +625,7 @@ public class PlayerControllerTonga : MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            MenuManagerObj.GetComponent<MenuManager>().OpenPauseMenu();
+            MenuManagerObj.GetComponent<MenuManager>().OpenPauseMenuTonga();
         }
     }
 }

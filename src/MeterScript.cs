@@ -238,8 +238,8 @@ public class MeterScript : MonoBehaviour
         // with 2.5, adds 250 m.
         MeetBossAt = meter + (100*BossMeterMultiplier);
 
-        // This saves to the Fiji record no matter which map is current.
-        if(GlobalManager.Instance.DATA.SaveData.RecordMeter_fiji < meter) {
+        // Only on Fiji; the other maps save their own record at each 100 m and at game over.
+        if(GlobalManager.Instance.DATA.CurrentMapNow == "fiji" && GlobalManager.Instance.DATA.SaveData.RecordMeter_fiji < meter) {
             GlobalManager.Instance.DATA.SaveData.RecordMeter_fiji = meter;
             GlobalManager.Instance.DATA.SaveGameData(true);
         }

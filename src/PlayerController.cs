@@ -263,7 +263,7 @@ public class PlayerController : MonoBehaviour {
             Destroy(col.gameObject);
             healthBar.AddHealth(0.0225f);
         }
-        if (col.collider.name == "IklanLobak(Clone)") {
+        if (col.collider.name == "IkanLobak(Clone)") {
             Instantiate(ParticlePiranha, col.transform.position, Quaternion.identity);
             Instantiate(FishBloodParticle, col.transform.position, Quaternion.identity);
             FijiAudioSource.PlayOneShot(FishSoundEffect, 1.0f);
@@ -526,6 +526,7 @@ public class PlayerController : MonoBehaviour {
     }
 
     public void PlayEffectOnce(GameObject prefab, Vector3 position) {
+        Instantiate(prefab, position, Quaternion.identity);
     }
 
     public void PurchasedCoin(int CoinAmount) {

@@ -3,7 +3,9 @@ using UnityEngine;
 public class SaveManager : MonoBehaviour
 {
     public static SaveManager Instance { get; set; }
-    public SaveState state;
+    public SaveState SaveData;
+    // The map being played, set by MenuManager when it loads one.
+    public string CurrentMapNow;
 
     void Awake()
     {
@@ -16,9 +18,9 @@ public class SaveManager : MonoBehaviour
     }
 
     //Save an instance of SaveState
-    public void Save()
+    public void SaveGameData(bool save)
     {
-        PlayerPrefs.SetString("save", Helper.Serialize<SaveState>(state));
+        PlayerPrefs.SetString("save", Helper.Serialize<SaveState>(SaveData));
     }
 
     //Load the save file
@@ -27,12 +29,12 @@ public class SaveManager : MonoBehaviour
         // With no key, default state is written at once so later loads find a save.
         if (PlayerPrefs.HasKey("save"))
         {
-            state = Helper.Deserialize<SaveState>(PlayerPrefs.GetString("save"));
+            SaveData = Helper.Deserialize<SaveState>(PlayerPrefs.GetString("save"));
         }
         else
         {
-            state = new SaveState();
-            Save();
+            SaveData = new SaveState();
+            SaveGameData(true);
             Debug.Log("No save file found, create a new one");
         }
     }

@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// Tonga copy of GiveUpPanelScript: when its bar is empty the run is given up through
+/// PlayerControllerTonga.
+/// </summary>
+public class GiveUpPanelScriptTonga : MonoBehaviour
+{
+    public GameObject Player;
+    public float GiveUpSeconds = 5f;
+    float giveUpBarFill;
+    bool isCountingDown;
+
+    void OnEnable()
+    {
+        giveUpBarFill = 1f;
+        isCountingDown = true;
+        transform.localScale = new Vector3(giveUpBarFill, 1f, 1f);
+    }
+
+    void Update()
+    {
+        if (isCountingDown)
+        {
+            giveUpBarFill -= Time.deltaTime / GiveUpSeconds;
+            if (giveUpBarFill <= 0f)
+            {
+                giveUpBarFill = 0f;
+                isCountingDown = false;
+                Player.GetComponent<PlayerControllerTonga>().GiveUp();
+            }
+            transform.localScale = new Vector3(giveUpBarFill, 1f, 1f);
+        }
+    }
+
+    /// <summary>
+    /// Called on revive: the countdown stops, and the next opening starts a full one.
+    /// </summary>
+    public void CancelGiveUpPanelScript()
+    {
+        isCountingDown = false;
+    }
+}
