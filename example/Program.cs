@@ -52,6 +52,11 @@ public static class Host
                 break;
             case "touch":
                 Collider2D other = Scenes.Find(words[2]).GetComponent<Collider2D>();
+                if (!target.activeInHierarchy || !other.gameObject.activeInHierarchy)
+                {
+                    Console.WriteLine("no touch: " + words[1] + " or " + words[2] + " is not active");
+                    break;
+                }
                 foreach (Component c in target.GetComponents<Component>())
                 {
                     Engine.Send(c, "OnCollisionEnter2D", new Collision2D(other));

@@ -185,6 +185,7 @@ public static class Scenes
 
         GameObject player = Obj("Player");
         player.transform.position = new Vector3(-5f, 0f, 0f);
+        player.transform.localScale = new Vector3(0.75f, 0.75f, 1f);
         Body(player, 1f).constraints = RigidbodyConstraints2D.FreezePositionX | RigidbodyConstraints2D.FreezeRotation;
         player.AddComponent<SpriteRenderer>();
         player.AddComponent<Animator>();
