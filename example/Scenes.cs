@@ -197,6 +197,7 @@ public static class Scenes
         camera.transform.position = new Vector3(0f, 0f, -10f);
         camera.AddComponent<Camera>();
         camera.AddComponent<CameraShaker>();
+        camera.AddComponent<CameraFollow>();
         AudioSource sfx = Obj("SFX").AddComponent<AudioSource>();
         GameObject audio = Obj("AudioManager");
         FijiAudioManager music = audio.AddComponent<FijiAudioManager>();

@@ -89,7 +89,6 @@ namespace UnityEngine
     {
         public Color color = new Color(1f, 1f, 1f);
         public bool flipY;
-        public Sprite sprite;
     }
 
     public class Camera : Behaviour { }

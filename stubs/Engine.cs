@@ -170,7 +170,7 @@ namespace UnityEngine
     public static class Engine
     {
         internal class Invocation { public MonoBehaviour Owner; public string Method; public double Due; public float Repeat; }
-        internal class Routine { public MonoBehaviour Owner; public IEnumerator Body; public string Name; public object Wait; public int Frame; public double Until; }
+        internal class Routine { public MonoBehaviour Owner; public IEnumerator Body; public string Name; public int Frame; public double Until; }
 
         public const float FrameSeconds = 1f / 60f;
         public static readonly List<GameObject> Objects = new List<GameObject>();
@@ -195,6 +195,7 @@ namespace UnityEngine
             Invokes.Clear();
             Routines.Clear();
             pendingScene = null;
+            pendingOperation = null;
             QuitRequested = false;
             ScaledTime = RealTime = 0;
             timeScale = 1f;
