@@ -350,7 +350,7 @@ namespace UnityEngine
             if (m == null) return null;
             try
             {
-                return m.Invoke(target, args.Select((a, n) => Convert(a, m.GetParameters()[n].ParameterType)).ToArray());
+                return m.Invoke(target, args);
             }
             catch (TargetInvocationException e)
             {
@@ -358,10 +358,5 @@ namespace UnityEngine
                 throw;
             }
         }
-
-        static object Convert(object value, Type type) =>
-            value is string s && type != typeof(string) && type != typeof(object)
-                ? System.Convert.ChangeType(s, type, System.Globalization.CultureInfo.InvariantCulture)
-                : value;
     }
 }
