@@ -51,7 +51,7 @@ public static class Host
                 foreach (IPointerUpHandler h in target.GetComponents<IPointerUpHandler>()) h.OnPointerUp(new PointerEventData());
                 break;
             case "touch":
-                Collider2D other = Scenes.Find(words[2]).GetComponent<Collider2D>();
+                Collider2D other = (Scenes.Find(words[2]) ?? throw new ArgumentException("no object named " + words[2])).GetComponent<Collider2D>();
                 if (!target.activeInHierarchy || !other.gameObject.activeInHierarchy)
                 {
                     Console.WriteLine("no touch: " + words[1] + " or " + words[2] + " is not active");
@@ -62,6 +62,9 @@ public static class Host
                     Engine.Send(c, "OnCollisionEnter2D", new Collision2D(other));
                     Engine.Send(c, "OnTriggerEnter2D", other);
                 }
+                break;
+            case "set":
+                Set(target, words[2], words[3]);
                 break;
             case "key":
                 Engine.PressKey(Enum.Parse<KeyCode>(words[1]));
@@ -87,6 +90,19 @@ public static class Host
             return;
         }
         throw new ArgumentException(target.name + " has no public method " + method + " with " + args.Length + " argument(s)");
+    }
+
+    /// <summary>Sets a public field of one of the object's components, as the editor's inspector does.</summary>
+    static void Set(GameObject target, string field, string value)
+    {
+        foreach (Component c in target.GetComponents<Component>())
+        {
+            FieldInfo f = c.GetType().GetField(field, BindingFlags.Public | BindingFlags.Instance);
+            if (f == null) continue;
+            f.SetValue(c, Argument(value, f.FieldType));
+            return;
+        }
+        throw new ArgumentException(target.name + " has no public field " + field);
     }
 
     static object Argument(string text, Type type)

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The give-up panel's countdown bar. Each time the panel opens after a game over the bar starts
-/// full and empties over GiveUpSeconds; when it is empty the run is given up.
+/// full and empties over GiveUpSeconds; when it is empty the run is given up, unless the give-up
+/// button has given it up already.
 /// </summary>
 public class GiveUpPanelScript : MonoBehaviour
 {
@@ -20,7 +21,7 @@ public class GiveUpPanelScript : MonoBehaviour
 
     void Update()
     {
-        if (isCountingDown)
+        if (isCountingDown && !Player.GetComponent<PlayerController>().diePanel.activeSelf)
         {
             giveUpBarFill -= Time.deltaTime / GiveUpSeconds;
             if (giveUpBarFill <= 0f)

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Tonga copy of GiveUpPanelScript: when its bar is empty the run is given up through
-/// PlayerControllerTonga.
+/// PlayerControllerTonga, unless the give-up button has given it up already.
 /// </summary>
 public class GiveUpPanelScriptTonga : MonoBehaviour
 {
@@ -20,7 +20,7 @@ public class GiveUpPanelScriptTonga : MonoBehaviour
 
     void Update()
     {
-        if (isCountingDown)
+        if (isCountingDown && !Player.GetComponent<PlayerControllerTonga>().diePanel.activeSelf)
         {
             giveUpBarFill -= Time.deltaTime / GiveUpSeconds;
             if (giveUpBarFill <= 0f)

@@ -39,12 +39,22 @@ public class GameOverTests : Play
         Assert.Equal("Home", Engine.ActiveScene);
     }
 
+    [Theory]
+    [InlineData("LoadFiji")]
+    [InlineData("LoadTonga")]
+    public void GivingUpByTheButtonStopsTheCountdownFromGivingUpAgain(string map)
+    {
+        Map(map);
+        string log = Log("click Player PlayerGameOver", "wait 3", "click Player GiveUp", "wait 6");
+        Assert.Single(Regex.Matches(log, "interstitial shown"));
+        Assert.Single(Regex.Matches(log, "banner shown"));
+    }
+
     [Fact]
     public void CheatFlagForcesOneGameOver()
     {
         Map("LoadFiji");
-        C<CHEAT>("CHEAT").GameOver = true;
-        Assert.Single(Regex.Matches(Log("wait 1"), "you die!!"));
+        Assert.Single(Regex.Matches(Log("set CHEAT GameOver true", "wait 1"), "you die!!"));
         Assert.Equal(Green, Fish.color);
     }
 
