@@ -119,6 +119,7 @@ public class PlayerControllerTonga : MonoBehaviour
         // The on-screen counter starts from the saved total, so coins earned in a run add straight
         // onto the saved balance.
         coinEarned = GlobalManager.Instance.DATA.SaveData.TotalCoin;
+        scoreTargetLerp = coinEarned;
         CoinText.text = coinEarned.ToString();
 
         playerRigidBody = gameObject.GetComponent<Rigidbody2D>();
@@ -169,16 +170,19 @@ public class PlayerControllerTonga : MonoBehaviour
 
        
         // Above y = 2 the player is out of the water: jumping is blocked, the held button is
-        // dropped and the tilt eases back to level. The splash sound and animation replay on every
-        // physics step while it stays this high.
+        // dropped and the tilt eases back to level. The splash sound and animation play once, on
+        // the physics step the player leaves the water.
         if(transform.position.y > 2)
         {
             Debug.Log("too high!");
+            if (isMoveAble == true)
+            {
+                JumpAudioSource.Play();
+                WaterSplash.GetComponent<Animator>().Play("airJump"); 
+            }
             isMoveAble = false;
             JumpButtonPressed = false;
             increaseRotation = false;
-            JumpAudioSource.Play();
-            WaterSplash.GetComponent<Animator>().Play("airJump"); 
 
             Resulting_Value_from_Input = 0;
             Quaternion_Rotate_From = transform.rotation;
@@ -220,7 +224,7 @@ public class PlayerControllerTonga : MonoBehaviour
         if (increaseRotation == true)
         {
             // The target angle climbs by Rotation_Speed * Rotation_Friction each step until it
-            // passes 50 degrees. For example, 2 * 0.5 adds 1 degree per step, about 50 steps.
+            // reaches 50 degrees. For example, 2 * 0.5 adds 1 degree per step, about 50 steps.
             if (Resulting_Value_from_Input < 50 && decreaseRotation == false)
             {
                 Resulting_Value_from_Input += 1 * Rotation_Speed * Rotation_Friction;
@@ -232,7 +236,7 @@ public class PlayerControllerTonga : MonoBehaviour
                 transform.rotation = Quaternion.Lerp(Quaternion_Rotate_From, Quaternion_Rotate_To, Time.deltaTime * Rotation_Smoothness);
                
 
-            }else if (Resulting_Value_from_Input > 50)
+            }else if (Resulting_Value_from_Input >= 50)
             {
                 increaseRotation = false;
                 
@@ -304,13 +308,12 @@ public class PlayerControllerTonga : MonoBehaviour
             Instantiate(FishBloodParticle, col.transform.position, Quaternion.identity);
             FijiAudioSource.PlayOneShot(FishSoundEffect, 1f);
             Debug.Log("collided");
-            // Stops any count still running before a new one starts. The new target is built from
-            // the value shown mid-count, so pickups in quick succession can lose part of an
-            // earlier reward.
+            // Stops any count still running before a new one starts. The new target is built on the
+            // last target, so pickups in quick succession keep all of an earlier reward.
             StopCoroutine("CountTo");
             // A regular fish gives 2 coins; fugu gives 3, piranha and IkanLobak give 5, and ring
             // and Cell_02 give 10.
-            scoreTargetLerp = coinEarned + 2;
+            scoreTargetLerp += 2;
             StartCoroutine("CountTo", scoreTargetLerp);
             Destroy(col.gameObject);
             healthBar.AddHealth(0.0225f);
@@ -322,7 +325,7 @@ public class PlayerControllerTonga : MonoBehaviour
             FijiAudioSource.PlayOneShot(CoinSoundEffect, 1f);
             Debug.Log("collided");
             StopCoroutine("CountTo");
-            scoreTargetLerp = coinEarned + 10;
+            scoreTargetLerp += 10;
             StartCoroutine("CountTo", scoreTargetLerp);
             Destroy(col.gameObject);
         }
@@ -335,7 +338,7 @@ public class PlayerControllerTonga : MonoBehaviour
             FijiAudioSource.PlayOneShot(FishSoundEffect, 1f);
             Debug.Log("collided2");
             StopCoroutine("CountTo");
-            scoreTargetLerp = coinEarned + 3;
+            scoreTargetLerp += 3;
             StartCoroutine("CountTo", scoreTargetLerp);
             Destroy(col.gameObject);
             healthBar.AddHealth(0.0225f);
@@ -348,7 +351,7 @@ public class PlayerControllerTonga : MonoBehaviour
             FijiAudioSource.PlayOneShot(FishSoundEffect, 1f);
             Debug.Log("collided2");
             StopCoroutine("CountTo");
-            scoreTargetLerp = coinEarned + 5;
+            scoreTargetLerp += 5;
             StartCoroutine("CountTo", scoreTargetLerp);
             Destroy(col.gameObject);
             healthBar.AddHealth(0.0225f);
@@ -360,7 +363,7 @@ public class PlayerControllerTonga : MonoBehaviour
             FijiAudioSource.PlayOneShot(CoinSoundEffect, 1f);
             Debug.Log("collided2");
             StopCoroutine("CountTo");
-            scoreTargetLerp = coinEarned + 10;
+            scoreTargetLerp += 10;
             StartCoroutine("CountTo", scoreTargetLerp);
             Destroy(col.gameObject);
         }
@@ -372,7 +375,7 @@ public class PlayerControllerTonga : MonoBehaviour
             FijiAudioSource.PlayOneShot(FishSoundEffect, 1f);
             Debug.Log("collided");
             StopCoroutine("CountTo");
-            scoreTargetLerp = coinEarned + 5;
+            scoreTargetLerp += 5;
             StartCoroutine("CountTo", scoreTargetLerp);
             Destroy(col.gameObject);
             healthBar.AddHealth(0.0225f);
@@ -604,7 +607,7 @@ public class PlayerControllerTonga : MonoBehaviour
     public void PurchasedCoin(int CoinAmount)
     {
         StopCoroutine("CountTo");
-        scoreTargetLerp = coinEarned + CoinAmount;
+        scoreTargetLerp += CoinAmount;
         StartCoroutine("CountTo", scoreTargetLerp);
         
     }
@@ -615,7 +618,7 @@ public class PlayerControllerTonga : MonoBehaviour
     public void BuySomething(int CoinAmount)
     {
         StopCoroutine("CountTo");
-        scoreTargetLerp = coinEarned - CoinAmount;
+        scoreTargetLerp -= CoinAmount;
         StartCoroutine("CountTo", scoreTargetLerp);
     }
 

@@ -19,11 +19,13 @@ public class BubblingSound : MonoBehaviour
 
     public void BubbleVolumeUp()
     {
+        StopAllCoroutines();
         StartCoroutine(PlayBubblingSound());
 
     }
     public void BubbleVolumeDown()
     {
+        StopAllCoroutines();
         StartCoroutine(StopBubblingSound());
     }
     IEnumerator PlayBubblingSound()
@@ -52,8 +54,8 @@ public class BubblingSound : MonoBehaviour
         var emission = BubbleParticleSystem.emission;
         emission.enabled = ParticleEmissionEnabled;
         
-        // Fades out by 0.1 per frame and then clamps to zero; a fade-in still running at the same
-        // time will fight it.
+        // Fades out by 0.1 per frame and then clamps to zero; a fade-in still running is stopped
+        // first.
         while(gameObject.GetComponent<AudioSource>().volume > 0)
         {
             gameObject.GetComponent<AudioSource>().volume -= 0.1f;

@@ -75,9 +75,8 @@ public class DashPotion : MonoBehaviour
             SpeedSlider.value = 1f;
         }
 
-        // Pause sets the slider to 0 only when no dash is active; during a dash, pausing has no
-        // effect here.
-        if (isPauseTrue && !isFastTrue)
+        // Pause sets the slider to 0, during a dash too; the dash speed comes back on resume.
+        if (isPauseTrue)
         {
             SpeedSlider.value = 0f;
         }

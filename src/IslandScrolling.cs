@@ -13,7 +13,7 @@ public class IslandScrolling : MonoBehaviour
         rb2d = GetComponent<Rigidbody2D>();
         // Velocity is set once. With no drag, the Rigidbody2D keeps the island moving without any
         // per-frame code.
-        rb2d.velocity = new Vector2(-0.7f + Time.deltaTime, 0f);
+        rb2d.velocity = new Vector2(-0.7f, 0f);
     }
 
     // Update is called once per frame

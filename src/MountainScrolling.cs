@@ -10,7 +10,7 @@ public class MountainScrolling : MonoBehaviour {
     {
         rb2d = GetComponent<Rigidbody2D>();
         // Set once. The Rigidbody2D keeps the velocity from then on.
-        rb2d.velocity = new Vector2(-0.2f + Time.deltaTime, 0f);
+        rb2d.velocity = new Vector2(-0.2f, 0f);
     }
 
     // Update is called once per frame

@@ -57,6 +57,7 @@ public class NarwhalBoss : MonoBehaviour
     /// </summary>
     public void NarwhalRage()
     {
+        CancelInvoke();
         isNarwhalPaused = false;
         NarwhalHealthbar.transform.localScale = new Vector3(0.9f, 0.6f, 1f);
         attackAtemptCounter = 0;

@@ -104,6 +104,7 @@ public class PlayerController : MonoBehaviour {
         // The shown coin count starts from the saved total. CountTo writes it back, so this field
         // is the running save value, not coins earned in this run.
         coinEarned = GlobalManager.Instance.DATA.SaveData.TotalCoin;
+        scoreTargetLerp = coinEarned;
         CoinText.text = coinEarned.ToString();
         playerRigidBody = gameObject.GetComponent<Rigidbody2D>();
         rotatePlayer = false;
@@ -153,15 +154,17 @@ public class PlayerController : MonoBehaviour {
         }
 
         // Above y = 2 the jump is cut off. Input is cleared, the rotation target is reset to
-        // level, and the splash animation plays. This caps how high the fish can rise, whatever
-        // force was applied.
+        // level, and the splash animation plays once, on the step the fish leaves the water. This
+        // caps how high the fish can rise, whatever force was applied.
         if (transform.position.y > 2f) {
             Debug.Log("too high!");
+            if (isMoveAble) {
+                JumpAudioSource.Play();
+                WaterSplash.GetComponent<Animator>().Play("airJump");
+            }
             isMoveAble = false;
             JumpButtonPressed = false;
             increaseRotation = false;
-            JumpAudioSource.Play();
-            WaterSplash.GetComponent<Animator>().Play("airJump");
             Resulting_Value_from_Input = 0f;
             Quaternion_Rotate_From = transform.rotation;
             Quaternion_Rotate_To = Quaternion.Euler(0f, 0f, 0f);
@@ -204,7 +207,7 @@ public class PlayerController : MonoBehaviour {
                 Quaternion_Rotate_To = Quaternion.Euler(0f, 0f, Resulting_Value_from_Input);
                 transform.rotation = Quaternion.Lerp(Quaternion_Rotate_From, Quaternion_Rotate_To, Time.deltaTime * Rotation_Smoothness);
             }
-            else if (Resulting_Value_from_Input > 50f) {
+            else if (Resulting_Value_from_Input >= 50f) {
                 increaseRotation = false;
             }
         }
@@ -253,12 +256,12 @@ public class PlayerController : MonoBehaviour {
             Instantiate(FishBloodParticle, col.transform.position, Quaternion.identity);
             FijiAudioSource.PlayOneShot(FishSoundEffect, 1.0f);
             Debug.Log("collided");
-            // Any running count is stopped before a new one starts. The new target is built from
-            // coinEarned, which already holds the partly counted value. Without the stop, two
-            // counts would write to coinEarned at the same time.
+            // Any running count is stopped before a new one starts. The new target is built on the
+            // last target, so the part of an earlier reward not yet counted is kept. Without the
+            // stop, two counts would write to coinEarned at the same time.
             StopCoroutine("CountTo");
             // Eating a regular fish adds 2 coins. The other pickups below add 5, 10, 3, 5 and 10.
-            scoreTargetLerp = coinEarned + 2;
+            scoreTargetLerp += 2;
             StartCoroutine("CountTo", scoreTargetLerp);
             Destroy(col.gameObject);
             healthBar.AddHealth(0.0225f);
@@ -269,7 +272,7 @@ public class PlayerController : MonoBehaviour {
             FijiAudioSource.PlayOneShot(FishSoundEffect, 1.0f);
             Debug.Log("collided");
             StopCoroutine("CountTo");
-            scoreTargetLerp = coinEarned + 5;
+            scoreTargetLerp += 5;
             StartCoroutine("CountTo", scoreTargetLerp);
             Destroy(col.gameObject);
             healthBar.AddHealth(0.0225f);
@@ -279,7 +282,7 @@ public class PlayerController : MonoBehaviour {
             FijiAudioSource.PlayOneShot(CoinSoundEffect, 1.0f);
             Debug.Log("collided");
             StopCoroutine("CountTo");
-            scoreTargetLerp = coinEarned + 10;
+            scoreTargetLerp += 10;
             StartCoroutine("CountTo", scoreTargetLerp);
             Destroy(col.gameObject);
         }
@@ -290,7 +293,7 @@ public class PlayerController : MonoBehaviour {
             FijiAudioSource.PlayOneShot(FishSoundEffect, 1.0f);
             Debug.Log("collided2");
             StopCoroutine("CountTo");
-            scoreTargetLerp = coinEarned + 3;
+            scoreTargetLerp += 3;
             StartCoroutine("CountTo", scoreTargetLerp);
             Destroy(col.gameObject);
             healthBar.AddHealth(0.0225f);
@@ -301,7 +304,7 @@ public class PlayerController : MonoBehaviour {
             FijiAudioSource.PlayOneShot(FishSoundEffect, 1.0f);
             Debug.Log("collided2");
             StopCoroutine("CountTo");
-            scoreTargetLerp = coinEarned + 5;
+            scoreTargetLerp += 5;
             StartCoroutine("CountTo", scoreTargetLerp);
             Destroy(col.gameObject);
             healthBar.AddHealth(0.0225f);
@@ -312,7 +315,8 @@ public class PlayerController : MonoBehaviour {
             Instantiate(ParticleFragment, col.transform.position, Quaternion.identity);
             FijiAudioSource.PlayOneShot(CoinSoundEffect, 1.0f);
             Debug.Log("collided2");
-            scoreTargetLerp = coinEarned + 10;
+            StopCoroutine("CountTo");
+            scoreTargetLerp += 10;
             StartCoroutine("CountTo", scoreTargetLerp);
             Destroy(col.gameObject);
         }
@@ -531,7 +535,7 @@ public class PlayerController : MonoBehaviour {
 
     public void PurchasedCoin(int CoinAmount) {
         StopCoroutine("CountTo");
-        scoreTargetLerp = coinEarned + CoinAmount;
+        scoreTargetLerp += CoinAmount;
         StartCoroutine("CountTo", scoreTargetLerp);
     }
 
@@ -541,7 +545,7 @@ public class PlayerController : MonoBehaviour {
     /// </summary>
     public void BuySomething(int CoinAmount) {
         StopCoroutine("CountTo");
-        scoreTargetLerp = coinEarned - CoinAmount;
+        scoreTargetLerp -= CoinAmount;
         StartCoroutine("CountTo", scoreTargetLerp);
     }
 

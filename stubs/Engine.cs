@@ -161,6 +161,8 @@ namespace UnityEngine
 
         public void StopCoroutine(string methodName) =>
             Engine.Routines.RemoveAll(r => r.Owner == this && r.Name == methodName);
+
+        public void StopAllCoroutines() => Engine.Routines.RemoveAll(r => r.Owner == this);
     }
 
     /// <summary>

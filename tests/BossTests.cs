@@ -81,6 +81,14 @@ public class BossTests : Play
         Assert.Equal("PlayerAttacked", C<Animator>("Player").state);
     }
 
+    [Theory, InlineData("LoadFiji"), InlineData("LoadTonga")]
+    public void RestartingTheFightKeepsOneAttackEveryThreeSeconds(string map)
+    {
+        Map(map);
+        Do("wait 32.6", "click Narwhal NarwhalRage");
+        Assert.Equal(3, Regex.Matches(Log("wait 9.5"), "att :").Count);
+    }
+
     [Fact]
     public void LaterBossComesOnceThroughInvokeBossWithAFullBar()
     {

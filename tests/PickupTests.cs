@@ -28,6 +28,20 @@ public class PickupTests : Play
     }
 
     [Theory, InlineData("LoadFiji"), InlineData("LoadTonga")]
+    public void PickupsInQuickSuccessionPayEveryCoin(string load)
+    {
+        Map(load);
+        Eat("RegularFish");
+        Do("wait 0.1");
+        Eat("Cell_02");
+        Do("wait 0.1");
+        Eat("RegularFish");
+        Do("wait 0.6");
+        Assert.Equal("14", Text("CoinText"));
+        Assert.Equal(14, Saved().TotalCoin);
+    }
+
+    [Theory, InlineData("LoadFiji"), InlineData("LoadTonga")]
     public void EachPickupKindPaysItsCoinsAndHealthAndASpinTokenIsSavedAtOnce(string load)
     {
         Map(load);

@@ -66,6 +66,16 @@ public class PotionTests : Play
         Assert.Equal(1f, Time.timeScale);
     }
 
+    [Theory, InlineData("LoadFiji"), InlineData("LoadTonga")]
+    public void PausingDuringADashStopsGameTimeAndTheDashGoesOnAfter(string map)
+    {
+        WithPotions(map);
+        Do("click DashPotionButton UseDashPotion", "wait 0.05", "set DashPotionButton isPauseTrue true", "wait 0.05");
+        Assert.Equal(0f, Time.timeScale);
+        Do("wait 12", "set DashPotionButton isPauseTrue false", "wait 0.05");
+        Assert.Equal(1.8f, Time.timeScale, 4);
+    }
+
     [Theory]
     [InlineData("ShieldPotionButton UseShieldPotion", 500)]
     [InlineData("DashPotionButton UseDashPotion", 300)]

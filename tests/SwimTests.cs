@@ -26,6 +26,7 @@ public class SwimTests : Play
 
         Do("release JumpButton", "wait 1.5");
         Assert.True(Fish.position.y < -2f);
+        Assert.InRange(Fish.rotation.eulerAngles.z, 0f, 5f); // the tilt tops out at 50 and levels again
         Assert.Equal(0f, C<AudioSource>("Bubbles").volume);
         Assert.False(C<ParticleSystem>("BubbleParticle").emission.enabled);
         Assert.True(O("MainCamera").transform.position.y < -1f);
@@ -40,7 +41,7 @@ public class SwimTests : Play
         Do("press JumpButton", "wait 0.6");
         Assert.True(Fish.position.y > 2f);
         Assert.Equal("airJump", C<Animator>("WaterSplash").state);
-        Assert.True(C<AudioSource>("JumpAudio").plays > 0);
+        Assert.Equal(1, C<AudioSource>("JumpAudio").plays);
         Do("wait 1.5");
         Assert.True(Fish.position.y < 0f);
     }
