@@ -127,7 +127,6 @@ public class HealthbarScriptTonga : MonoBehaviour {
     /// </summary>
     public void HealthbarStop() {
         StopHealthbar = true;
-        healthbarfill = healthbarfill;
         PlayerHealthbar.transform.localScale = new Vector3(healthbarfill, 1.0f, 1.0f);
     }
 
