@@ -7,13 +7,13 @@ using UnityEngine;
 public class CHEAT : MonoBehaviour
 {
     public GameObject Player;
-    private PlayerController PlayerControllerX;
+    private PlayerController playerController;
     public bool GameOver;
     // Start is called before the first frame update
     void Start()
     {
         GameOver = false;
-        PlayerControllerX = Player.GetComponent<PlayerController>();
+        playerController = Player.GetComponent<PlayerController>();
     }
 
     // Update is called once per frame
@@ -21,7 +21,7 @@ public class CHEAT : MonoBehaviour
     {
        if (GameOver)
         {
-            PlayerControllerX.PlayerGameOver();
+            playerController.PlayerGameOver();
             GameOver = false;
         }     
     }

@@ -90,7 +90,7 @@ public class MeterScriptTonga : MonoBehaviour
         if (meter == MeetBossAt)
         {
 
-            // The first boss shows only the alert. Later ones also call InvokeBossTonga's
+            // The first boss shows only the alert. Later ones also call ActivateBossTonga's
             // InvokeBoss.
             if (BossMeterMultiplier == 0f)
             {
